@@ -1,0 +1,261 @@
+using System;
+
+/// <summary>
+/// Mood indicator for a toy. It is hidden in the MainMenu and PlayRoom scenes; elsewhere it is
+/// tinted green or red, with alpha 0.5 for tex1 and 0.7 for tex2.
+/// </summary>
+[Serializable]
+public class HappyDisc : UnityEngine.MonoBehaviour
+{
+	public UnityEngine.Texture tex1;
+	public UnityEngine.Texture tex2;
+	private UnityEngine.Quaternion fixedRotate;
+	private bool isDefaultTex;
+	private UnityEngine.Transform discAnchor;
+	
+	public HappyDisc()
+	{
+		fixedRotate = UnityEngine.Quaternion.identity;
+	}
+	
+	public virtual void Awake()
+	{
+		if (UnityEngine.Application.loadedLevelName == "MainMenu" || UnityEngine.Application.loadedLevelName == "PlayRoom")
+		{
+			disableRender();
+		}
+		else
+		{
+			// Queue 2001 draws just after default geometry (2000) and before the pillow's 2002.
+			renderer.material.renderQueue = 2001;
+			// discType 1 selects tex2; any other value, or no key at all, selects tex1.
+			if (UnityEngine.PlayerPrefs.HasKey("discType"))
+			{
+				if (UnityEngine.PlayerPrefs.GetInt("discType") == 1)
+				{
+					isDefaultTex = false;
+					renderer.material.mainTexture = tex2;
+					{
+						float alpha;
+						
+						alpha = 0.7f;
+						{
+							UnityEngine.Color color = renderer.material.color;
+							
+							color.a = alpha;
+							UnityEngine.Color newColor;
+							renderer.material.color = newColor = color;
+						}
+					}
+				}
+				else
+				{
+					isDefaultTex = true;
+					renderer.material.mainTexture = tex1;
+					{
+						float alpha;
+						
+						alpha = 0.5f;
+						{
+							UnityEngine.Color color = renderer.material.color;
+							
+							color.a = alpha;
+							UnityEngine.Color newColor;
+							renderer.material.color = newColor = color;
+						}
+					}
+				}
+			}
+			else
+			{
+				isDefaultTex = true;
+				renderer.material.mainTexture = tex1;
+				{
+					float alpha;
+					
+					alpha = 0.5f;
+					{
+						UnityEngine.Color color = renderer.material.color;
+						
+						color.a = alpha;
+						UnityEngine.Color newColor;
+						renderer.material.color = newColor = color;
+					}
+				}
+			}
+		}
+	}
+	
+	/// <summary>
+	/// A Hippo root must contain a Bouncer. FixedUpdate reads discAnchor only under the same tag
+	/// check.
+	/// </summary>
+	public virtual void Start()
+	{
+		if (transform.root.tag == "Hippo")
+		{
+			discAnchor = ((Bouncer) (Bouncer) transform.root.GetComponentInChildren(typeof(Bouncer))).transform;
+		}
+	}
+	
+	/// <summary>
+	/// Each physics step the disc follows the Bouncer, 0.5 units toward negative z, and its
+	/// rotation is reset so it stays level whatever the toy does.
+	/// </summary>
+	public virtual void FixedUpdate()
+	{
+		if (transform.root.tag == "Hippo")
+		{
+			float anchorX;
+			UnityEngine.Vector3 newPositionX;
+			float anchorY;
+			UnityEngine.Vector3 newPositionY;
+			float anchorZ;
+			UnityEngine.Vector3 newPositionZ;
+			
+			anchorX = discAnchor.transform.position.x;
+			{
+				UnityEngine.Vector3 positionX = transform.position;
+				
+				positionX.x = anchorX;
+				transform.position = newPositionX = positionX;
+				anchorY = discAnchor.transform.position.y;
+				{
+					UnityEngine.Vector3 positionY = transform.position;
+					
+					positionY.y = anchorY;
+					transform.position = newPositionY = positionY;
+					anchorZ = discAnchor.transform.position.z - 0.5f;
+					{
+						UnityEngine.Vector3 positionZ = transform.position;
+						
+						positionZ.z = anchorZ;
+						transform.position = newPositionZ = positionZ;
+					}
+				}
+			}
+		}
+		transform.rotation = fixedRotate;
+	}
+	
+	public virtual void LateUpdate()
+	{
+	}
+	
+	public virtual void goHappy()
+	{
+		// Color.green has alpha 1, so the texture's alpha has to be applied again after it.
+		renderer.material.color = UnityEngine.Color.green;
+		if (isDefaultTex)
+		{
+			float alpha;
+			
+			alpha = 0.5f;
+			{
+				UnityEngine.Color color = renderer.material.color;
+				
+				color.a = alpha;
+				UnityEngine.Color newColor;
+				renderer.material.color = newColor = color;
+			}
+		}
+		else
+		{
+			float alpha;
+			
+			alpha = 0.7f;
+			{
+				UnityEngine.Color color = renderer.material.color;
+				
+				color.a = alpha;
+				UnityEngine.Color newColor;
+				renderer.material.color = newColor = color;
+			}
+		}
+	}
+	
+	public virtual void goSad()
+	{
+		// As in goHappy, the alpha must be restored after Color.red.
+		renderer.material.color = UnityEngine.Color.red;
+		if (isDefaultTex)
+		{
+			float alpha;
+			
+			alpha = 0.5f;
+			{
+				UnityEngine.Color color = renderer.material.color;
+				
+				color.a = alpha;
+				UnityEngine.Color newColor;
+				renderer.material.color = newColor = color;
+			}
+		}
+		else
+		{
+			float alpha;
+			
+			alpha = 0.7f;
+			{
+				UnityEngine.Color color = renderer.material.color;
+				
+				color.a = alpha;
+				UnityEngine.Color newColor;
+				renderer.material.color = newColor = color;
+			}
+		}
+	}
+	
+	public virtual void disableRender()
+	{
+		renderer.enabled = false;
+	}
+	
+	/// <summary>
+	/// Stores the choice so Awake in later scenes picks the same texture. Title clears it again on
+	/// start.
+	/// </summary>
+	public virtual void toggleTexture()
+	{
+		if (isDefaultTex)
+		{
+			renderer.material.mainTexture = tex2;
+			{
+				float alpha;
+				
+				alpha = 0.7f;
+				{
+					UnityEngine.Color color = renderer.material.color;
+					
+					color.a = alpha;
+					UnityEngine.Color newColor;
+					renderer.material.color = newColor = color;
+					UnityEngine.PlayerPrefs.SetInt("discType", 1);
+					isDefaultTex = false;
+				}
+			}
+		}
+		else
+		{
+			renderer.material.mainTexture = tex1;
+			{
+				float alpha;
+				
+				alpha = 0.5f;
+				{
+					UnityEngine.Color color = renderer.material.color;
+					
+					color.a = alpha;
+					UnityEngine.Color newColor;
+					renderer.material.color = newColor = color;
+					UnityEngine.PlayerPrefs.SetInt("discType", 0);
+					isDefaultTex = true;
+				}
+			}
+		}
+	}
+	
+	public virtual void Main()
+	{
+	}
+}

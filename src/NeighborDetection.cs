@@ -1,0 +1,88 @@
+using System;
+
+[Serializable]
+public class NeighborDetection : UnityEngine.MonoBehaviour
+{
+	private UnityEngine.GameObject boss;
+	private UnityEngine.GameObject soundBoss;
+	private UnityEngine.Transform discAnchor;
+	
+	public virtual void Start()
+	{
+		boss = UnityEngine.GameObject.Find("PlayerController");
+		soundBoss = UnityEngine.GameObject.Find("SoundHub");
+		if (transform.root.tag == "Hippo")
+		{
+			discAnchor = ((Bouncer) (Bouncer) transform.root.GetComponentInChildren(typeof(Bouncer))).transform;
+		}
+	}
+	
+	/// <summary>
+	/// Keeps this detector on the Hippo's Bouncer so neighbor checks move with the body. Unlike
+	/// HappyDisc, there is no z offset.
+	/// </summary>
+	public virtual void FixedUpdate()
+	{
+		if (transform.root.tag == "Hippo")
+		{
+			float anchorX;
+			UnityEngine.Vector3 newPositionX;
+			float anchorY;
+			UnityEngine.Vector3 newPositionY;
+			float anchorZ;
+			UnityEngine.Vector3 newPositionZ;
+			
+			anchorX = discAnchor.transform.position.x;
+			{
+				UnityEngine.Vector3 positionX = transform.position;
+				
+				positionX.x = anchorX;
+				transform.position = newPositionX = positionX;
+				anchorY = discAnchor.transform.position.y;
+				{
+					UnityEngine.Vector3 positionY = transform.position;
+					
+					positionY.y = anchorY;
+					transform.position = newPositionY = positionY;
+					anchorZ = discAnchor.transform.position.z;
+					{
+						UnityEngine.Vector3 positionZ = transform.position;
+						
+						positionZ.z = anchorZ;
+						transform.position = newPositionZ = positionZ;
+					}
+				}
+			}
+		}
+	}
+	
+	/// <summary>
+	/// Untagged roots, tails and other triggers are ignored. The root tag is sent, not the object,
+	/// so two toys of the same kind send the same value.
+	/// </summary>
+	public virtual void OnTriggerEnter(UnityEngine.Collider other)
+	{
+		if (other.transform.root.CompareTag("Untagged") || other.transform.CompareTag("Tail") || other.transform.CompareTag("Trigger"))
+		{
+			return;
+		}
+		transform.root.BroadcastMessage("AddNeighbor", other.transform.root.tag, UnityEngine.SendMessageOptions.DontRequireReceiver);
+	}
+	
+	/// <summary>
+	/// This filter must match the one in OnTriggerEnter so that every AddNeighbor has a matching
+	/// RemoveNeighbor.
+	/// </summary>
+	public virtual void OnTriggerExit(UnityEngine.Collider other)
+	{
+		if (other.transform.root.CompareTag("Untagged") || other.transform.CompareTag("Tail") || other.transform.CompareTag("Trigger"))
+		{
+			return;
+		}
+		transform.root.BroadcastMessage("RemoveNeighbor", other.transform.root.tag, UnityEngine.SendMessageOptions.DontRequireReceiver);
+	}
+	
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class TriggerEast : MonoBehaviour {
+	
+	void Start () {
+	
+	}
+	
+	void Update () {
+	
+	}
+
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class TriggerNorth : MonoBehaviour {
+	
+	void Start () {
+	
+	}
+	
+	void Update () {
+	
+	}
+
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class TriggerSouth : MonoBehaviour {
+	
+	void Start () {
+	
+	}
+	
+	void Update () {
+	
+	}
+
+}

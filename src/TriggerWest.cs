@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class TriggerWest : MonoBehaviour {
+	
+	void Start () {
+	
+	}
+	
+	void Update () {
+	
+	}
+
+}
