@@ -124,11 +124,11 @@ public class SelectionManager : MonoBehaviour {
         Application.LoadLevel(Application.loadedLevel);
     }
 
-    bool IsLevelWon () {
+    public bool IsLevelWon () {
         return isLevelWon;
     }
 
-    bool IsBroToy () {
+    public bool IsBroToy () {
         return (numberOfBroToys > 0);
     }
 

@@ -1,0 +1,62 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// The engine stand-in is one shared world: each test starts it afresh and builds its scenes with
+// the example's Scenes, as the host does.
+public abstract class World {
+
+    protected readonly List<GameObject> toys = new List<GameObject>();
+    protected PlayRoom room;
+
+    protected World () {
+        Host.Reset();
+    }
+
+    // Loads "Level1" with the given toys on the bed, each at its x, and runs its first frame.
+    protected void Level (params (string kind, float x)[] placed) {
+        Scenes.Register(() => {
+            Scenes.Level();
+            toys.Clear();
+            foreach ((string kind, float x) in placed) {
+                toys.Add((GameObject)UnityEngine.Object.Instantiate(Scenes.Toy(kind), new Vector3(x, 0, 0), Quaternion.identity));
+            }
+        });
+        Host.Load("Level1");
+        Host.Step();
+    }
+
+    protected void PlayRoomScene () {
+        Host.Register("PlayRoom", () => {
+            new GameObject("PlayerController").AddComponent<DragRigidbodyCustom>();
+            Scenes.SoundHub();
+            Scenes.MainCamera();
+            room = new GameObject("Room").AddComponent<PlayRoom>();
+            room.bear = Scenes.Toy("Bear").GetComponent<Rigidbody>();
+            room.unicorn = Scenes.Toy("Unicorn").GetComponent<Rigidbody>();
+            room.cat = Scenes.Toy("Cat").GetComponent<Rigidbody>();
+            room.hippo = Scenes.Toy("Hippo").GetComponent<Rigidbody>();
+            room.pony = Scenes.Toy("Pony").GetComponent<Rigidbody>();
+            room.skunk = Scenes.Toy("Skunk").GetComponent<Rigidbody>();
+            room.tank = Scenes.Toy("Tank").GetComponent<Rigidbody>();
+        });
+        Host.Load("PlayRoom");
+        Host.Step();
+    }
+
+    protected static BasicAnimal Animal (GameObject toy) => toy.GetComponent<BasicAnimal>();
+    protected static SelectionManager Boss => GameObject.Find("PlayerController").GetComponent<SelectionManager>();
+    protected static SoundController Voice => GameObject.Find("SoundHub").GetComponent<SoundController>();
+    protected static List<string> Played => GameObject.Find("SoundHub").GetComponent<AudioSource>().played.Select(c => c.name).ToList();
+    protected static GameObject[] Tagged (string tag) => UnityEngine.Object.FindObjectsOfType(typeof(Transform)).Cast<Transform>().Where(t => t.CompareTag(tag)).Select(t => t.gameObject).ToArray();
+
+    // A press and release at a point in GUI coordinates, whose y runs down from the top.
+    protected static void Click (float x, float y) {
+        Host.Press(new Vector3(x, Screen.height - y, 0));
+        Host.Step();
+        Host.Release();
+    }
+}
