@@ -16,6 +16,20 @@ public class BasicAnimal : UnityEngine.MonoBehaviour
 	private bool isOutOfBounds;
 	
 	public BasicAnimal() {}
+	public virtual void Start()
+	{
+		this.boss = UnityEngine.GameObject.Find("PlayerController");
+		this.soundBoss = UnityEngine.GameObject.Find("SoundHub");
+		this.myTag = this.transform.root.tag;
+		this.neighbors = new UnityScript.Lang.Array();
+		this.MakeNeighborLists();
+		this.isFreePlay = UnityEngine.Application.loadedLevelName == "MainMenu" || UnityEngine.Application.loadedLevelName == "PlayRoom";
+		if (!this.isFreePlay)
+		{
+			this.boss.SendMessage("RecordNumberOfAnimals", this.gameObject);
+			this.InitHappy();
+		}
+	}
 	public virtual void FixedUpdate()
 	{
 		// Outside free play, sinking below y -1.5 fails the level unless it is already won or the
@@ -40,9 +54,7 @@ public class BasicAnimal : UnityEngine.MonoBehaviour
 		// and stops updating.
 		if (!(this.transform.position.y >= -10.0F))
 		{
-			// Destroys the first object carrying the root's tag, which may be another animal of
-			// the same kind rather than this one.
-			UnityEngine.Object.Destroy(UnityEngine.GameObject.FindGameObjectWithTag(this.transform.root.gameObject.tag));
+			UnityEngine.Object.Destroy(this.transform.root.gameObject);
 		}
 		// Pushes the current mood to child components every physics step, even when nothing
 		// changed.
