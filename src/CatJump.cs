@@ -34,11 +34,12 @@ public class CatJump : UnityEngine.MonoBehaviour
 			this.direct = this.direct.normalized;
 			((UnityEngine.Component)this.transform.parent).rigidbody.AddForce(0.0F, 4500.0F, 0.0F);
 			((UnityEngine.Component)this.transform.parent).rigidbody.AddForce((this.direct * 1500.0F));
-			// Unlike the second branch, this one reads SelectionManager without first checking
-			// that it exists.
-			if (!((SelectionManager)this.boss.GetComponent(typeof(SelectionManager))).IsLevelWon())
+			if ((bool)((SelectionManager)this.boss.GetComponent(typeof(SelectionManager))))
 			{
-				((SoundController)this.soundBoss.GetComponent(typeof(SoundController))).SayPoorKitty();
+				if (!((SelectionManager)this.boss.GetComponent(typeof(SelectionManager))).IsLevelWon())
+				{
+					((SoundController)this.soundBoss.GetComponent(typeof(SoundController))).SayPoorKitty();
+				}
 			}
 		}
 		else
