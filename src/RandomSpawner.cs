@@ -118,8 +118,7 @@ public class RandomSpawner : MonoBehaviour {
     }
 
     /// <summary>
-    /// Random.Range(0, 7) yields 0 through 6. A 6 matches no branch, so nothing spawns and
-    /// isSpawnOK stays true. The next Update then tries again.
+    /// Random.Range(0, 7) yields 0 through 6, one for each of the seven toys.
     /// </summary>
     IEnumerator SpawnRandom () {
         int r = Random.Range(0, 7);
@@ -157,6 +156,12 @@ public class RandomSpawner : MonoBehaviour {
         }
         else if (r == 5) {
             SpawnSkunk();
+            isSpawnOK = false;
+            yield return new WaitForSeconds(3);
+            isSpawnOK = true;
+        }
+        else if (r == 6) {
+            SpawnTank();
             isSpawnOK = false;
             yield return new WaitForSeconds(3);
             isSpawnOK = true;
