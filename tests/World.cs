@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -35,16 +36,19 @@ public abstract class World {
             Scenes.SoundHub();
             Scenes.MainCamera();
             room = new GameObject("Room").AddComponent<PlayRoom>();
-            room.bear = Scenes.Toy("Bear").GetComponent<Rigidbody>();
-            room.unicorn = Scenes.Toy("Unicorn").GetComponent<Rigidbody>();
-            room.cat = Scenes.Toy("Cat").GetComponent<Rigidbody>();
-            room.hippo = Scenes.Toy("Hippo").GetComponent<Rigidbody>();
-            room.pony = Scenes.Toy("Pony").GetComponent<Rigidbody>();
-            room.skunk = Scenes.Toy("Skunk").GetComponent<Rigidbody>();
-            room.tank = Scenes.Toy("Tank").GetComponent<Rigidbody>();
+            Stock(room);
         });
         Host.Load("PlayRoom");
         Host.Step();
+    }
+
+    // Fills each toy prefab slot (bear, unicorn ... tank) of a script that spawns toys.
+    protected static void Stock (MonoBehaviour spawner) {
+        foreach (FieldInfo slot in spawner.GetType().GetFields()) {
+            if (slot.FieldType == typeof(Rigidbody)) {
+                slot.SetValue(spawner, Scenes.Toy(char.ToUpper(slot.Name[0]) + slot.Name.Substring(1)).GetComponent<Rigidbody>());
+            }
+        }
     }
 
     protected static BasicAnimal Animal (GameObject toy) => toy.GetComponent<BasicAnimal>();
@@ -53,10 +57,32 @@ public abstract class World {
     protected static List<string> Played => GameObject.Find("SoundHub").GetComponent<AudioSource>().played.Select(c => c.name).ToList();
     protected static GameObject[] Tagged (string tag) => UnityEngine.Object.FindObjectsOfType(typeof(Transform)).Cast<Transform>().Where(t => t.CompareTag(tag)).Select(t => t.gameObject).ToArray();
 
+    // A press on the body of a toy where it stands on the bed.
+    protected static void Press (GameObject toy) {
+        Host.Press(Scenes.ScreenPoint(toy.transform.position));
+        Host.Step();
+    }
+
+    // An object with a renderer and the given script.
+    protected static T Shown<T> (string name) where T : Component, new() {
+        GameObject shown = new GameObject(name);
+        shown.AddComponent<Renderer>();
+        return shown.AddComponent<T>();
+    }
+
+    protected static Renderer Part<T> (GameObject toy) => toy.transform.GetComponentInChildren(typeof(T)).renderer;
+
     // A press and release at a point in GUI coordinates, whose y runs down from the top.
     protected static void Click (float x, float y) {
         Host.Press(new Vector3(x, Screen.height - y, 0));
         Host.Step();
         Host.Release();
     }
+}
+
+// Stands in for the menus that are not in the code: counts the messages they receive.
+public class Listener : MonoBehaviour {
+    public int heard;
+    void WonLevel () { heard++; }
+    void ResetMenu () { heard++; }
 }
