@@ -23,9 +23,7 @@ namespace UnityEngine
             copy.name = source.name + "(Clone)";
             copy.transform.position = position;
             copy.transform.rotation = rotation;
-            foreach (GameObject g in Host.Tree(copy))
-                foreach (Component c in g.components.ToList())
-                    Host.Awake(c);
+            Host.Awake(copy);
             return original is GameObject ? copy : copy.components[source.components.IndexOf((Component)original)];
         }
 
@@ -80,9 +78,7 @@ namespace UnityEngine
         {
             active = value;
             if (scene && activeInHierarchy)
-                foreach (GameObject g in Host.Tree(this))
-                    foreach (Component c in g.components.ToList())
-                        Host.Awake(c);
+                Host.Awake(this);
         }
 
         public T AddComponent<T>() where T : Component, new()

@@ -14,10 +14,7 @@ public class BrotherTests : World {
         Assert.Matches("yeah|getOuttaHere|getOffMyBed", Played[0]);
         Host.Wait(1);
         Assert.False(Boss.isLevelWon);
-        GameObject edge = new GameObject("Edge");
-        edge.transform.position = new Vector3(9, 0, 0);
-        edge.AddComponent<Collider>().isTrigger = true;
-        edge.AddComponent<OutOfBounds>();
+        Volume<OutOfBounds>(9);
         Host.Wait(1);
         Assert.Matches("yeah|getOuttaHere|getOffMyBed", Played[1]);
         Assert.True(Boss.isLevelWon);

@@ -3,16 +3,6 @@ using Xunit;
 
 public class FailTests : World {
 
-    // A trigger volume across the bed at x, with the given script.
-    static void Volume<T> (float x) where T : Component, new() {
-        GameObject volume = new GameObject(typeof(T).Name);
-        volume.transform.position = new Vector3(x, 0, 0);
-        Collider box = volume.AddComponent<Collider>();
-        box.size = new Vector3(4, 4, 4);
-        box.isTrigger = true;
-        volume.AddComponent<T>();
-    }
-
     [Fact]
     public void AToyBelowTheBedSaysOhNoAndReloadsTheLevel () {
         Level(("Bear", 0), ("Bear", 4));

@@ -51,6 +51,16 @@ public abstract class World {
         }
     }
 
+    // A trigger volume across the bed at x, with the given script.
+    protected static void Volume<T> (float x) where T : Component, new() {
+        GameObject volume = new GameObject(typeof(T).Name);
+        volume.transform.position = new Vector3(x, 0, 0);
+        Collider box = volume.AddComponent<Collider>();
+        box.size = new Vector3(4, 4, 4);
+        box.isTrigger = true;
+        volume.AddComponent<T>();
+    }
+
     protected static BasicAnimal Animal (GameObject toy) => toy.GetComponent<BasicAnimal>();
     protected static SelectionManager Boss => GameObject.Find("PlayerController").GetComponent<SelectionManager>();
     protected static SoundController Voice => GameObject.Find("SoundHub").GetComponent<SoundController>();
