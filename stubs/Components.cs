@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine, not the engine itself: the built-in components and assets that the
-// scripts use, holding their state in memory with no window, sound device or physics (shared/ENGINE.md).
+// scripts use, holding their state in memory with no window, sound device or physics.
 using System.Collections.Generic;
 using System.Linq;
 

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine, not the engine itself: objects, components and messages, with only
-// the members that src/, example/ and tests/ call (shared/ENGINE.md).
+// the members that src/, example/ and tests/ call.
 using System;
 using System.Collections;
 using System.Collections.Generic;
