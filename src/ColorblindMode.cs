@@ -24,7 +24,7 @@ public class ColorblindMode : MonoBehaviour {
     if (PlayerPrefs.GetInt("Colorblind") != 0)
       isColorblind = true;
 
-    if (isColorblind && !isHappy)
+    if (isColorblind && !isHappy && Application.loadedLevelName != "MainMenu" && Application.loadedLevelName != "PlayRoom")
       renderer.enabled = true;
     else
       renderer.enabled = false;

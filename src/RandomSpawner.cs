@@ -48,12 +48,9 @@ public class RandomSpawner : MonoBehaviour {
         // Update that finds it true starts one more coroutine.
         if (moreSpawns && isSpawnOK) {
             StartCoroutine(SpawnRandom());
-            // This adds a second count on top of the one the Spawn method made, so each timed
-            // spawn moves the counter by 2.
-            currentNumberOfAnimals = currentNumberOfAnimals + 1;
         }
-        // The limit is checked after the increment, so spawning stops once the counter passes 12.
-        // Counts from Start are included.
+        // The limit is checked after the spawn has counted, so spawning stops once the counter
+        // passes 12. Counts from Start are included.
         if (currentNumberOfAnimals > 12) {
             moreSpawns = false;
         }

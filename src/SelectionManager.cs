@@ -13,9 +13,10 @@ public class SelectionManager : MonoBehaviour {
 
     void Start () {
         soundBoss = GameObject.Find("SoundHub");
-        // GameObject.Find only returns active objects, so soundBoss is non-null here only if
-        // SoundHub was found active.
-        if (!soundBoss.activeSelf) {
+        // GameObject.Find only returns active objects, so an inactive SoundHub is taken from all
+        // loaded SoundControllers.
+        if (soundBoss == null) {
+            soundBoss = ((SoundController)Resources.FindObjectsOfTypeAll(typeof(SoundController))[0]).gameObject;
             soundBoss.SetActive(true);
             soundBoss = GameObject.Find("SoundHub");
         }

@@ -274,7 +274,7 @@ public class SoundController : MonoBehaviour
 			isSoundPlaying = false;
 		}
 		// Stays 0 when a clip is busy and no line is picked. In that case the wait below ends at
-		// once.
+		// once, and the reload waits for the busy clip.
 		float delay = 0f;
 		if (!isSoundPlaying) 
 		{
@@ -356,10 +356,11 @@ public class SoundController : MonoBehaviour
 		if (isLevelFailed)
 		{
 			yield return new WaitForSeconds(delay);
-			// The level reloads only if the busy flag has cleared by the end of the wait. Either
-			// way, isFailed is reset so the Say methods work again.
-			if (!isSoundPlaying)
-				Application.LoadLevel(Application.loadedLevel);
+			// The level reloads once the busy flag has cleared, so a clip still playing ends
+			// first. Then isFailed is reset so the Say methods work again.
+			while (isSoundPlaying)
+				yield return null;
+			Application.LoadLevel(Application.loadedLevel);
 			isFailed = false;
 		}
 	}

@@ -102,6 +102,13 @@ namespace UnityEngine
         }
     }
 
+    public static class Resources
+    {
+        /// <summary>Every loaded component of the type, inactive objects included.</summary>
+        public static Object[] FindObjectsOfTypeAll(Type type) =>
+            Host.objects.SelectMany(g => g.components).Where(type.IsInstanceOfType).ToArray();
+    }
+
     public static class Physics
     {
         /// <summary>The nearest collider box that the ray crosses; its rigidbody is the one on the collider's object or a parent.</summary>

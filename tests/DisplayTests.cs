@@ -54,16 +54,19 @@ public class DisplayTests : World {
         Assert.Equal(new[] { 2002, 1999, 1998, 2001, 2001, 2001 }, System.Array.ConvertAll(shown, r => r.material.renderQueue));
         Assert.Equal(0.3f, shown[3].material.color.a);
         Assert.True(shown[4].enabled);
+        PlayerPrefs.SetInt("Colorblind", 1);
         Host.Register("PlayRoom", () => {
             Scenes.SoundHub();
             toys[0] = (GameObject)Object.Instantiate(Scenes.Toy("Bear"), new Vector3(0, 0, 0), Quaternion.identity);
             Shown<BounceDisc>("BounceDisc");
+            Shown<ColorblindMode>("LoneMarker");
         });
         Host.Load("PlayRoom");
         Host.Step();
         Assert.False(Part<HappyDisc>(toys[0]).enabled);
         Assert.False(Part<ColorblindMode>(toys[0]).enabled);
         Assert.False(GameObject.Find("BounceDisc").GetComponent<Renderer>().enabled);
+        Assert.False(GameObject.Find("LoneMarker").GetComponent<Renderer>().enabled);
     }
 
     [Fact]

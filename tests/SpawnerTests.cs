@@ -15,14 +15,13 @@ public class SpawnerTests : World {
         });
         Host.Load("MainMenu");
         Host.Step();
-        // Start's toys, and the first timed one, each count once; each timed one counts once more.
         int atStart = Toys() - 1;
         Host.Wait(2.9f);
         Assert.Equal(atStart + 1, Toys());
         Host.Wait(0.2f);
         Assert.Equal(atStart + 2, Toys());
         Host.Wait(40);
-        Assert.Equal(atStart + (12 - atStart) / 2 + 1, Toys());
+        Assert.Equal(13, Toys());
         Assert.NotEmpty(Tagged("Tank"));
     }
 }

@@ -43,6 +43,14 @@ public class VoiceTests : World {
         Host.Step(2);
         Voice.SayYeah();
         Assert.Equal(2, Played.Count);
+        // Outside the soundboard, a fail over a playing line reloads once the line is over.
+        Voice.ToggleSoundBoard();
+        Host.Step();
+        GameObject before = Boss.gameObject;
+        Voice.SayGoodNight();
+        Boss.SendMessage("Fail");
+        Host.Wait(0.5f);
+        Assert.False(before);
     }
 
     [Fact]

@@ -18,6 +18,17 @@ public class WinTests : World {
     }
 
     [Fact]
+    public void ASoundHubInactiveAtStartIsActivated () {
+        Scenes.Register(() => {
+            Scenes.Level();
+            GameObject.Find("SoundHub").SetActive(false);
+        });
+        Host.Load("Level1");
+        Host.Step();
+        Assert.NotNull(GameObject.Find("SoundHub"));
+    }
+
+    [Fact]
     public void ABriefMatchDoesNotWin () {
         Level(("Bear", 0), ("Bear", 1.2f));
         Host.Wait(0.2f);
