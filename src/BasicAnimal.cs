@@ -34,7 +34,7 @@ public class BasicAnimal : UnityEngine.MonoBehaviour
 	{
 		// Outside free play, sinking below y -1.5 fails the level unless it is already won or the
 		// difficulty preference is "Easy"; on Easy the animal keeps falling.
-		if (!System.Convert.ToBoolean(this.isFreePlay))
+		if (!this.isFreePlay)
 		{
 			if (!(this.transform.position.y >= -1.5F))
 			{
@@ -64,7 +64,7 @@ public class BasicAnimal : UnityEngine.MonoBehaviour
 	{
 		// Free play never re-evaluates mood; a new HappyCheck coroutine starts every frame
 		// otherwise.
-		if (!System.Convert.ToBoolean(this.isFreePlay))
+		if (!this.isFreePlay)
 		{
 			this.StartCoroutine(this.HappyCheck());
 		}
@@ -214,7 +214,7 @@ public class BasicAnimal : UnityEngine.MonoBehaviour
 		if (this.isHappy != tempHappy)
 		{
 			this.ReportHappy();
-			if (System.Convert.ToBoolean(this.isHappy))
+			if (this.isHappy)
 			{
 				this.transform.root.gameObject.BroadcastMessage("goHappy");
 				// The pause lets the level state settle before deciding on a voice line; the win
@@ -262,14 +262,14 @@ public class BasicAnimal : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void BearHappyCheck()
 	{
-		string n = ((string)(null));
+		string n = null;
 		System.Collections.IEnumerator badIterator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(this.neighbors);
 		while (badIterator.MoveNext())
 		{
 			object item = badIterator.Current;
 			if (!(item is string))
 			{
-				item = (System.String)(Boo.Lang.Runtime.RuntimeServices.Coerce(item, typeof(System.String)));
+				item = Boo.Lang.Runtime.RuntimeServices.Coerce(item, typeof(System.String));
 			}
 			n = ((System.String)(item));
 			if (Boo.Lang.Runtime.RuntimeServices.op_Member(n, this.badNeighbors))
@@ -284,7 +284,7 @@ public class BasicAnimal : UnityEngine.MonoBehaviour
 			object item = goodIterator.Current;
 			if (!(item is string))
 			{
-				item = (System.String)(Boo.Lang.Runtime.RuntimeServices.Coerce(item, typeof(System.String)));
+				item = Boo.Lang.Runtime.RuntimeServices.Coerce(item, typeof(System.String));
 			}
 			n = ((System.String)(item));
 			if (Boo.Lang.Runtime.RuntimeServices.op_Member(n, this.goodNeighbors))
@@ -300,14 +300,14 @@ public class BasicAnimal : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void UnicornHappyCheck()
 	{
-		string n = ((string)(null));
+		string n = null;
 		System.Collections.IEnumerator badIterator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(this.neighbors);
 		while (badIterator.MoveNext())
 		{
 			object item = badIterator.Current;
 			if (!(item is string))
 			{
-				item = (System.String)(Boo.Lang.Runtime.RuntimeServices.Coerce(item, typeof(System.String)));
+				item = Boo.Lang.Runtime.RuntimeServices.Coerce(item, typeof(System.String));
 			}
 			n = ((System.String)(item));
 			if (Boo.Lang.Runtime.RuntimeServices.op_Member(n, this.badNeighbors))
@@ -320,14 +320,14 @@ public class BasicAnimal : UnityEngine.MonoBehaviour
 	}
 	public virtual void PonyHappyCheck()
 	{
-		string n = ((string)(null));
+		string n = null;
 		System.Collections.IEnumerator badIterator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(this.neighbors);
 		while (badIterator.MoveNext())
 		{
 			object item = badIterator.Current;
 			if (!(item is string))
 			{
-				item = (System.String)(Boo.Lang.Runtime.RuntimeServices.Coerce(item, typeof(System.String)));
+				item = Boo.Lang.Runtime.RuntimeServices.Coerce(item, typeof(System.String));
 			}
 			n = ((System.String)(item));
 			if (Boo.Lang.Runtime.RuntimeServices.op_Member(n, this.badNeighbors))
@@ -342,7 +342,7 @@ public class BasicAnimal : UnityEngine.MonoBehaviour
 			object item = goodIterator.Current;
 			if (!(item is string))
 			{
-				item = (System.String)(Boo.Lang.Runtime.RuntimeServices.Coerce(item, typeof(System.String)));
+				item = Boo.Lang.Runtime.RuntimeServices.Coerce(item, typeof(System.String));
 			}
 			n = ((System.String)(item));
 			if (Boo.Lang.Runtime.RuntimeServices.op_Member(n, this.goodNeighbors))
@@ -355,14 +355,14 @@ public class BasicAnimal : UnityEngine.MonoBehaviour
 	}
 	public virtual void CatHappyCheck()
 	{
-		string n = ((string)(null));
+		string n = null;
 		System.Collections.IEnumerator badIterator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(this.neighbors);
 		while (badIterator.MoveNext())
 		{
 			object item = badIterator.Current;
 			if (!(item is string))
 			{
-				item = (System.String)(Boo.Lang.Runtime.RuntimeServices.Coerce(item, typeof(System.String)));
+				item = Boo.Lang.Runtime.RuntimeServices.Coerce(item, typeof(System.String));
 			}
 			n = ((System.String)(item));
 			if (Boo.Lang.Runtime.RuntimeServices.op_Member(n, this.badNeighbors))
@@ -377,7 +377,7 @@ public class BasicAnimal : UnityEngine.MonoBehaviour
 			object item = goodIterator.Current;
 			if (!(item is string))
 			{
-				item = (System.String)(Boo.Lang.Runtime.RuntimeServices.Coerce(item, typeof(System.String)));
+				item = Boo.Lang.Runtime.RuntimeServices.Coerce(item, typeof(System.String));
 			}
 			n = ((System.String)(item));
 			if (Boo.Lang.Runtime.RuntimeServices.op_Member(n, this.goodNeighbors))
@@ -390,14 +390,14 @@ public class BasicAnimal : UnityEngine.MonoBehaviour
 	}
 	public virtual void HippoHappyCheck()
 	{
-		string n = ((string)(null));
+		string n = null;
 		System.Collections.IEnumerator badIterator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(this.neighbors);
 		while (badIterator.MoveNext())
 		{
 			object item = badIterator.Current;
 			if (!(item is string))
 			{
-				item = (System.String)(Boo.Lang.Runtime.RuntimeServices.Coerce(item, typeof(System.String)));
+				item = Boo.Lang.Runtime.RuntimeServices.Coerce(item, typeof(System.String));
 			}
 			n = ((System.String)(item));
 			if (Boo.Lang.Runtime.RuntimeServices.op_Member(n, this.badNeighbors))
@@ -412,7 +412,7 @@ public class BasicAnimal : UnityEngine.MonoBehaviour
 			object item = goodIterator.Current;
 			if (!(item is string))
 			{
-				item = (System.String)(Boo.Lang.Runtime.RuntimeServices.Coerce(item, typeof(System.String)));
+				item = Boo.Lang.Runtime.RuntimeServices.Coerce(item, typeof(System.String));
 			}
 			n = ((System.String)(item));
 			if (Boo.Lang.Runtime.RuntimeServices.op_Member(n, this.goodNeighbors))
@@ -428,14 +428,14 @@ public class BasicAnimal : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void SkunkHappyCheck()
 	{
-		string n = ((string)(null));
+		string n = null;
 		System.Collections.IEnumerator badIterator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(this.neighbors);
 		while (badIterator.MoveNext())
 		{
 			object item = badIterator.Current;
 			if (!(item is string))
 			{
-				item = (System.String)(Boo.Lang.Runtime.RuntimeServices.Coerce(item, typeof(System.String)));
+				item = Boo.Lang.Runtime.RuntimeServices.Coerce(item, typeof(System.String));
 			}
 			n = ((System.String)(item));
 			if (Boo.Lang.Runtime.RuntimeServices.op_Member(n, this.badNeighbors))
@@ -470,7 +470,7 @@ public class BasicAnimal : UnityEngine.MonoBehaviour
 	}
 	public virtual bool getIsSelected()
 	{
-		return System.Convert.ToBoolean(this.isSelected);
+		return this.isSelected;
 	}
 	/// <summary>
 	/// Same reactions as HappyCheck but immediate, with no pause, and it reads the component's own
@@ -480,7 +480,7 @@ public class BasicAnimal : UnityEngine.MonoBehaviour
 	{
 		bool check = true;
 		this.ReportHappy();
-		if (System.Convert.ToBoolean(this.isHappy))
+		if (this.isHappy)
 		{
 			this.transform.root.gameObject.BroadcastMessage("goHappy");
 			if (!((SelectionManager)this.boss.GetComponent(typeof(SelectionManager))).IsLevelWon())

@@ -34,7 +34,7 @@ public class BounceDisc : UnityEngine.MonoBehaviour
 		// Only Hippo discs follow a Bouncer; for any other root the disc keeps its own position.
 		if (this.transform.root.tag == "Hippo")
 		{
-			this.discAnchor = ((Bouncer)this.transform.root.GetComponentInChildren(typeof(Bouncer))).transform;
+			this.discAnchor = this.transform.root.GetComponentInChildren(typeof(Bouncer)).transform;
 		}
 	}
 	public virtual void FixedUpdate()

@@ -19,28 +19,28 @@ public class Bouncer : UnityEngine.MonoBehaviour
 	public virtual void OnTriggerEnter(UnityEngine.Collider other)
 	{
 		// Ignores untagged roots and trigger volumes so that only animal bodies get launched.
-		if (((UnityEngine.Component)other.transform.root).CompareTag("Untagged") || other.transform.tag == "Trigger")
+		if (other.transform.root.CompareTag("Untagged") || other.transform.tag == "Trigger")
 		{
 			return;
 		}
 		// Only a selected hippo bounces, and never another hippo. Force goes to the collider's
 		// parent rigidbody.
-		if (((BasicAnimal)this.transform.root.GetComponentInChildren(typeof(BasicAnimal))).getIsSelected() && !((UnityEngine.Component)other.transform.root).CompareTag("Hippo"))
+		if (((BasicAnimal)this.transform.root.GetComponentInChildren(typeof(BasicAnimal))).getIsSelected() && !other.transform.root.CompareTag("Hippo"))
 		{
 			UnityEngine.Vector3 dir = (other.transform.position - this.transform.position);
 			dir = dir.normalized;
 			// Tank roots get much larger forces (450000 up, 170000 outward), enough to throw a far
 			// heavier body.
-			if (((UnityEngine.Component)other.transform.root).CompareTag("Tank"))
+			if (other.transform.root.CompareTag("Tank"))
 			{
-				((UnityEngine.Component)other.transform.parent).rigidbody.AddForce(0.0F, 450000.0F, 0.0F);
-				((UnityEngine.Component)other.transform.parent).rigidbody.AddForce((dir * 170000.0F));
-				((UnityEngine.Component)other.transform.parent).rigidbody.AddRelativeTorque((dir * -10000.0F));
+				other.transform.parent.rigidbody.AddForce(0.0F, 450000.0F, 0.0F);
+				other.transform.parent.rigidbody.AddForce((dir * 170000.0F));
+				other.transform.parent.rigidbody.AddRelativeTorque((dir * -10000.0F));
 			}
 			else
 			{
-				((UnityEngine.Component)other.transform.parent).rigidbody.AddForce(0.0F, 1500.0F, 0.0F);
-				((UnityEngine.Component)other.transform.parent).rigidbody.AddForce((dir * 300.0F));
+				other.transform.parent.rigidbody.AddForce(0.0F, 1500.0F, 0.0F);
+				other.transform.parent.rigidbody.AddForce((dir * 300.0F));
 			}
 			if ((bool)((SelectionManager)this.boss.GetComponent(typeof(SelectionManager))))
 			{

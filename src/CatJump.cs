@@ -22,18 +22,18 @@ public class CatJump : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerEnter(UnityEngine.Collider other)
 	{
-		if (((UnityEngine.Component)other.transform.root).CompareTag("Untagged") || other.transform.tag == "Trigger")
+		if (other.transform.root.CompareTag("Untagged") || other.transform.tag == "Trigger")
 		{
 			return;
 		}
-		if (((UnityEngine.Component)other.transform.root).CompareTag("Tank") && !((BasicAnimal)((UnityEngine.Component)this.transform.parent).GetComponent(typeof(BasicAnimal))).getIsSelected())
+		if (other.transform.root.CompareTag("Tank") && !((BasicAnimal)this.transform.parent.GetComponent(typeof(BasicAnimal))).getIsSelected())
 		{
 			// Direction points from the other collider towards the cat, so the cat is pushed away;
 			// 4500 up plus 1500 along it.
 			this.direct = (this.transform.position - other.transform.position);
 			this.direct = this.direct.normalized;
-			((UnityEngine.Component)this.transform.parent).rigidbody.AddForce(0.0F, 4500.0F, 0.0F);
-			((UnityEngine.Component)this.transform.parent).rigidbody.AddForce((this.direct * 1500.0F));
+			this.transform.parent.rigidbody.AddForce(0.0F, 4500.0F, 0.0F);
+			this.transform.parent.rigidbody.AddForce((this.direct * 1500.0F));
 			if ((bool)((SelectionManager)this.boss.GetComponent(typeof(SelectionManager))))
 			{
 				if (!((SelectionManager)this.boss.GetComponent(typeof(SelectionManager))).IsLevelWon())
@@ -45,12 +45,12 @@ public class CatJump : UnityEngine.MonoBehaviour
 		else
 		{
 			// Animals without a BasicAnimal on the collider's parent never make the cat jump.
-			if ((bool)((BasicAnimal)((UnityEngine.Component)other.transform.parent).GetComponent(typeof(BasicAnimal))) && ((BasicAnimal)((UnityEngine.Component)other.transform.parent).GetComponent(typeof(BasicAnimal))).getIsSelected())
+			if ((bool)((BasicAnimal)other.transform.parent.GetComponent(typeof(BasicAnimal))) && ((BasicAnimal)other.transform.parent.GetComponent(typeof(BasicAnimal))).getIsSelected())
 			{
 				this.direct = (this.transform.position - other.transform.position);
 				this.direct = this.direct.normalized;
-				((UnityEngine.Component)this.transform.parent).rigidbody.AddForce(0.0F, 4500.0F, 0.0F);
-				((UnityEngine.Component)this.transform.parent).rigidbody.AddForce((this.direct * 1500.0F));
+				this.transform.parent.rigidbody.AddForce(0.0F, 4500.0F, 0.0F);
+				this.transform.parent.rigidbody.AddForce((this.direct * 1500.0F));
 				if ((bool)((SelectionManager)this.boss.GetComponent(typeof(SelectionManager))))
 				{
 					if (!((SelectionManager)this.boss.GetComponent(typeof(SelectionManager))).IsLevelWon())

@@ -94,7 +94,7 @@ public class HappyDisc : UnityEngine.MonoBehaviour
 	{
 		if (transform.root.tag == "Hippo")
 		{
-			discAnchor = ((Bouncer) (Bouncer) transform.root.GetComponentInChildren(typeof(Bouncer))).transform;
+			discAnchor = transform.root.GetComponentInChildren(typeof(Bouncer)).transform;
 		}
 	}
 	

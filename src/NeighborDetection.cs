@@ -13,7 +13,7 @@ public class NeighborDetection : UnityEngine.MonoBehaviour
 		soundBoss = UnityEngine.GameObject.Find("SoundHub");
 		if (transform.root.tag == "Hippo")
 		{
-			discAnchor = ((Bouncer) (Bouncer) transform.root.GetComponentInChildren(typeof(Bouncer))).transform;
+			discAnchor = transform.root.GetComponentInChildren(typeof(Bouncer)).transform;
 		}
 	}
 	

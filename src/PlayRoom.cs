@@ -71,7 +71,7 @@ public class PlayRoom : UnityEngine.MonoBehaviour
 		{
 			// Hide and Show use the same 150x79 rectangle at width/2 - 65, so the toggle does not
 			// move between states.
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect(((int)(UnityEngine.Screen.width / 2 - 65)), 10, 150, 79), "Hide", theStyle))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 65, 10, 150, 79), "Hide", theStyle))
 			{
 				menuExpanded = false;
 			}
@@ -81,31 +81,31 @@ public class PlayRoom : UnityEngine.MonoBehaviour
 			{
 				// Seven columns at width/2 + k*80 - 20 for k = -3..3. With width 1024, x runs 252,
 				// 332, and so on up to 732.
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(((int)(UnityEngine.Screen.width / 2 - buttonSpacer * 3 - 20)), buttonSize, buttonSize, buttonSize), bearAdd))
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - buttonSpacer * 3 - 20, buttonSize, buttonSize, buttonSize), bearAdd))
 				{
 					SpawnBear();
 				}
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(((int)(UnityEngine.Screen.width / 2 - buttonSpacer * 2 - 20)), buttonSize, buttonSize, buttonSize), unicornAdd))
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - buttonSpacer * 2 - 20, buttonSize, buttonSize, buttonSize), unicornAdd))
 				{
 					SpawnUnicorn();
 				}
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(((int)(UnityEngine.Screen.width / 2 - buttonSpacer - 20)), buttonSize, buttonSize, buttonSize), catAdd))
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - buttonSpacer - 20, buttonSize, buttonSize, buttonSize), catAdd))
 				{
 					SpawnCat();
 				}
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(((int)(UnityEngine.Screen.width / 2 - 20)), buttonSize, buttonSize, buttonSize), hippoAdd))
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 20, buttonSize, buttonSize, buttonSize), hippoAdd))
 				{
 					SpawnHippo();
 				}
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(((int)(UnityEngine.Screen.width / 2 + buttonSpacer - 20)), buttonSize, buttonSize, buttonSize), ponyAdd))
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 + buttonSpacer - 20, buttonSize, buttonSize, buttonSize), ponyAdd))
 				{
 					SpawnPony();
 				}
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(((int)(UnityEngine.Screen.width / 2 + buttonSpacer * 2 - 20)), buttonSize, buttonSize, buttonSize), skunkAdd))
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 + buttonSpacer * 2 - 20, buttonSize, buttonSize, buttonSize), skunkAdd))
 				{
 					SpawnSkunk();
 				}
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(((int)(UnityEngine.Screen.width / 2 + buttonSpacer * 3 - 20)), buttonSize, buttonSize, buttonSize), tankAdd))
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 + buttonSpacer * 3 - 20, buttonSize, buttonSize, buttonSize), tankAdd))
 				{
 					SpawnTank();
 				}
@@ -114,61 +114,61 @@ public class PlayRoom : UnityEngine.MonoBehaviour
 			{
 				// At the cap, the same slots show disabled textures that do nothing, so the layout
 				// stays the same.
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(((int)(UnityEngine.Screen.width / 2 - buttonSpacer * 3 - 20)), buttonSize, buttonSize, buttonSize), bearDisabled))
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - buttonSpacer * 3 - 20, buttonSize, buttonSize, buttonSize), bearDisabled))
 				{
 				}
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(((int)(UnityEngine.Screen.width / 2 - buttonSpacer * 2 - 20)), buttonSize, buttonSize, buttonSize), unicornDisabled))
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - buttonSpacer * 2 - 20, buttonSize, buttonSize, buttonSize), unicornDisabled))
 				{
 				}
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(((int)(UnityEngine.Screen.width / 2 - buttonSpacer - 20)), buttonSize, buttonSize, buttonSize), catDisabled))
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - buttonSpacer - 20, buttonSize, buttonSize, buttonSize), catDisabled))
 				{
 				}
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(((int)(UnityEngine.Screen.width / 2 - 20)), buttonSize, buttonSize, buttonSize), hippoDisabled))
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 20, buttonSize, buttonSize, buttonSize), hippoDisabled))
 				{
 				}
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(((int)(UnityEngine.Screen.width / 2 + buttonSpacer - 20)), buttonSize, buttonSize, buttonSize), ponyDisabled))
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 + buttonSpacer - 20, buttonSize, buttonSize, buttonSize), ponyDisabled))
 				{
 				}
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(((int)(UnityEngine.Screen.width / 2 + buttonSpacer * 2 - 20)), buttonSize, buttonSize, buttonSize), skunkDisabled))
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 + buttonSpacer * 2 - 20, buttonSize, buttonSize, buttonSize), skunkDisabled))
 				{
 				}
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(((int)(UnityEngine.Screen.width / 2 + buttonSpacer * 3 - 20)), buttonSize, buttonSize, buttonSize), tankDisabled))
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 + buttonSpacer * 3 - 20, buttonSize, buttonSize, buttonSize), tankDisabled))
 				{
 				}
 			}
 			// Remove buttons stay active at the cap so the player can free a slot.
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect(((int)(UnityEngine.Screen.width / 2 - buttonSpacer * 3 - 20)), buttonSize * 2, buttonSize, buttonSize), bearRemove))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - buttonSpacer * 3 - 20, buttonSize * 2, buttonSize, buttonSize), bearRemove))
 			{
 				RemoveBear();
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect(((int)(UnityEngine.Screen.width / 2 - buttonSpacer * 2 - 20)), buttonSize * 2, buttonSize, buttonSize), unicornRemove))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - buttonSpacer * 2 - 20, buttonSize * 2, buttonSize, buttonSize), unicornRemove))
 			{
 				RemoveUnicorn();
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect(((int)(UnityEngine.Screen.width / 2 - buttonSpacer - 20)), buttonSize * 2, buttonSize, buttonSize), catRemove))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - buttonSpacer - 20, buttonSize * 2, buttonSize, buttonSize), catRemove))
 			{
 				RemoveCat();
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect(((int)(UnityEngine.Screen.width / 2 - 20)), buttonSize * 2, buttonSize, buttonSize), hippoRemove))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 20, buttonSize * 2, buttonSize, buttonSize), hippoRemove))
 			{
 				RemoveHippo();
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect(((int)(UnityEngine.Screen.width / 2 + buttonSpacer - 20)), buttonSize * 2, buttonSize, buttonSize), ponyRemove))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 + buttonSpacer - 20, buttonSize * 2, buttonSize, buttonSize), ponyRemove))
 			{
 				RemovePony();
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect(((int)(UnityEngine.Screen.width / 2 + buttonSpacer * 2 - 20)), buttonSize * 2, buttonSize, buttonSize), skunkRemove))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 + buttonSpacer * 2 - 20, buttonSize * 2, buttonSize, buttonSize), skunkRemove))
 			{
 				RemoveSkunk();
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect(((int)(UnityEngine.Screen.width / 2 + buttonSpacer * 3 - 20)), buttonSize * 2, buttonSize, buttonSize), tankRemove))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 + buttonSpacer * 3 - 20, buttonSize * 2, buttonSize, buttonSize), tankRemove))
 			{
 				RemoveTank();
 			}
 		}
 		else
 		{
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect(((int)(UnityEngine.Screen.width / 2 - 65)), 10, 150, 79), "Show", theStyle))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 65, 10, 150, 79), "Show", theStyle))
 			{
 				menuExpanded = true;
 			}

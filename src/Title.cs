@@ -24,9 +24,9 @@ public class Title : UnityEngine.MonoBehaviour
 	{
 		// With width 1024 the image sits at x = 512 - 238 - 23 = 251, 512 wide and 238 tall,
 		// fitted without stretching.
-		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((int)(UnityEngine.Screen.width / 2 - titleImageWidth - offset)), 0, ((int)(UnityEngine.Screen.width / 2)), titleImageWidth), titleImage, UnityEngine.ScaleMode.ScaleToFit);
-		UnityEngine.GUI.Label(new UnityEngine.Rect(((int)(UnityEngine.Screen.width / 2 - 33)), ((int)(UnityEngine.Screen.height - 50)), 240, 50), "Plush Lite 1.0.4");
-		UnityEngine.GUI.Label(new UnityEngine.Rect(((int)(UnityEngine.Screen.width / 2 - 80)), ((int)(UnityEngine.Screen.height - 30)), 300, 50), "© RalvoMex 2013");
+		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - titleImageWidth - offset, 0, UnityEngine.Screen.width / 2, titleImageWidth), titleImage, UnityEngine.ScaleMode.ScaleToFit);
+		UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 33, UnityEngine.Screen.height - 50, 240, 50), "Plush Lite 1.0.4");
+		UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 80, UnityEngine.Screen.height - 30, 300, 50), "© RalvoMex 2013");
 	}
 	
 	public virtual void Update()
