@@ -96,8 +96,7 @@ public class BasicAnimal : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void MakeNeighborLists()
 	{
-		string animalTag = (System.String)(this.myTag);
-		switch (animalTag)
+		switch (this.myTag)
 		{
 			case "Bear"
 			:
@@ -150,7 +149,6 @@ public class BasicAnimal : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual System.Collections.IEnumerator HappyCheck()
 	{
-		bool check = true;
 		if (((SelectionManager)this.boss.GetComponent(typeof(SelectionManager))).IsLevelWon())
 		{
 			this.isHappy = true;
@@ -173,8 +171,7 @@ public class BasicAnimal : UnityEngine.MonoBehaviour
 			}
 			else
 			{
-				string animalTag = (System.String)(this.myTag);
-				switch (animalTag)
+				switch (this.myTag)
 				{
 					case "Bear":
 					{
@@ -224,11 +221,11 @@ public class BasicAnimal : UnityEngine.MonoBehaviour
 				{
 					// Voice lines play only for the selected animal, except Stinky Pants and
 					// Unicorns Are Picky, which any sad animal can trigger.
-					if (this.myTag == "Bear" && Boo.Lang.Runtime.RuntimeServices.op_Member("Bear", this.neighbors) && this.isSelected == check)
+					if (this.myTag == "Bear" && Boo.Lang.Runtime.RuntimeServices.op_Member("Bear", this.neighbors) && this.isSelected)
 					{
 						((SoundController)this.soundBoss.GetComponent(typeof(SoundController))).SayLoveBears();
 					}
-					if (this.isSelected == check)
+					if (this.isSelected)
 					{
 						((SoundController)this.soundBoss.GetComponent(typeof(SoundController))).SayCute();
 					}
@@ -248,7 +245,7 @@ public class BasicAnimal : UnityEngine.MonoBehaviour
 					{
 						((SoundController)this.soundBoss.GetComponent(typeof(SoundController))).SayUnicornsArePicky();
 					}
-					if (this.myTag == "Pony" && this.isSelected == check)
+					if (this.myTag == "Pony" && this.isSelected)
 					{
 						((SoundController)this.soundBoss.GetComponent(typeof(SoundController))).SaySillyPony();
 					}
@@ -478,18 +475,17 @@ public class BasicAnimal : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void InitHappy()
 	{
-		bool check = true;
 		this.ReportHappy();
 		if (this.isHappy)
 		{
 			this.transform.root.gameObject.BroadcastMessage("goHappy");
 			if (!((SelectionManager)this.boss.GetComponent(typeof(SelectionManager))).IsLevelWon())
 			{
-				if (this.tag == "Bear" && Boo.Lang.Runtime.RuntimeServices.op_Member("Bear", this.neighbors) && this.isSelected == check)
+				if (this.tag == "Bear" && Boo.Lang.Runtime.RuntimeServices.op_Member("Bear", this.neighbors) && this.isSelected)
 				{
 					((SoundController)this.soundBoss.GetComponent(typeof(SoundController))).SayLoveBears();
 				}
-				if (this.isSelected == check)
+				if (this.isSelected)
 				{
 					((SoundController)this.soundBoss.GetComponent(typeof(SoundController))).SayCute();
 				}
@@ -508,7 +504,7 @@ public class BasicAnimal : UnityEngine.MonoBehaviour
 				{
 					((SoundController)this.soundBoss.GetComponent(typeof(SoundController))).SayUnicornsArePicky();
 				}
-				if (this.tag == "Pony" && this.isSelected == check)
+				if (this.tag == "Pony" && this.isSelected)
 				{
 					((SoundController)this.soundBoss.GetComponent(typeof(SoundController))).SaySillyPony();
 				}

@@ -22,10 +22,8 @@ public class BounceDisc : UnityEngine.MonoBehaviour
 		else
 		{
 			this.renderer.material.renderQueue = 2001;
-			float a = 0.3F;
-			UnityEngine.Color black = this.renderer.material.color;
-			black.a = a;
-			UnityEngine.Color color = black;
+			UnityEngine.Color color = this.renderer.material.color;
+			color.a = 0.3F;
 			this.renderer.material.color = color;
 		}
 	}
@@ -41,20 +39,16 @@ public class BounceDisc : UnityEngine.MonoBehaviour
 	{
 		if (this.transform.root.tag == "Hippo")
 		{
-			float anchorX = this.discAnchor.transform.position.x;
 			UnityEngine.Vector3 positionX = this.transform.position;
-			positionX.x = anchorX;
+			positionX.x = this.discAnchor.transform.position.x;
 			this.transform.position = positionX;
-			float anchorY = this.discAnchor.transform.position.y;
 			UnityEngine.Vector3 positionY = this.transform.position;
-			positionY.y = anchorY;
+			positionY.y = this.discAnchor.transform.position.y;
 			this.transform.position = positionY;
-			float anchorZ = this.discAnchor.transform.position.z;
 			// The disc sits 0.5 units in front of the anchor on z, e.g. anchor z 3.0 puts the disc
 			// at 2.5.
-			float offsetZ = (anchorZ - 0.5F);
 			UnityEngine.Vector3 positionZ = this.transform.position;
-			positionZ.z = offsetZ;
+			positionZ.z = this.discAnchor.transform.position.z - 0.5F;
 			this.transform.position = positionZ;
 		}
 		this.transform.rotation = this.fixedRotate;

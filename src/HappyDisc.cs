@@ -35,53 +35,26 @@ public class HappyDisc : UnityEngine.MonoBehaviour
 				{
 					isDefaultTex = false;
 					renderer.material.mainTexture = tex2;
-					{
-						float alpha;
-						
-						alpha = 0.7f;
-						{
-							UnityEngine.Color color = renderer.material.color;
-							
-							color.a = alpha;
-							UnityEngine.Color newColor;
-							renderer.material.color = newColor = color;
-						}
-					}
+					UnityEngine.Color color = renderer.material.color;
+					color.a = 0.7f;
+					renderer.material.color = color;
 				}
 				else
 				{
 					isDefaultTex = true;
 					renderer.material.mainTexture = tex1;
-					{
-						float alpha;
-						
-						alpha = 0.5f;
-						{
-							UnityEngine.Color color = renderer.material.color;
-							
-							color.a = alpha;
-							UnityEngine.Color newColor;
-							renderer.material.color = newColor = color;
-						}
-					}
+					UnityEngine.Color color = renderer.material.color;
+					color.a = 0.5f;
+					renderer.material.color = color;
 				}
 			}
 			else
 			{
 				isDefaultTex = true;
 				renderer.material.mainTexture = tex1;
-				{
-					float alpha;
-					
-					alpha = 0.5f;
-					{
-						UnityEngine.Color color = renderer.material.color;
-						
-						color.a = alpha;
-						UnityEngine.Color newColor;
-						renderer.material.color = newColor = color;
-					}
-				}
+				UnityEngine.Color color = renderer.material.color;
+				color.a = 0.5f;
+				renderer.material.color = color;
 			}
 		}
 	}
@@ -106,34 +79,15 @@ public class HappyDisc : UnityEngine.MonoBehaviour
 	{
 		if (transform.root.tag == "Hippo")
 		{
-			float anchorX;
-			UnityEngine.Vector3 newPositionX;
-			float anchorY;
-			UnityEngine.Vector3 newPositionY;
-			float anchorZ;
-			UnityEngine.Vector3 newPositionZ;
-			
-			anchorX = discAnchor.transform.position.x;
-			{
-				UnityEngine.Vector3 positionX = transform.position;
-				
-				positionX.x = anchorX;
-				transform.position = newPositionX = positionX;
-				anchorY = discAnchor.transform.position.y;
-				{
-					UnityEngine.Vector3 positionY = transform.position;
-					
-					positionY.y = anchorY;
-					transform.position = newPositionY = positionY;
-					anchorZ = discAnchor.transform.position.z - 0.5f;
-					{
-						UnityEngine.Vector3 positionZ = transform.position;
-						
-						positionZ.z = anchorZ;
-						transform.position = newPositionZ = positionZ;
-					}
-				}
-			}
+			UnityEngine.Vector3 positionX = transform.position;
+			positionX.x = discAnchor.transform.position.x;
+			transform.position = positionX;
+			UnityEngine.Vector3 positionY = transform.position;
+			positionY.y = discAnchor.transform.position.y;
+			transform.position = positionY;
+			UnityEngine.Vector3 positionZ = transform.position;
+			positionZ.z = discAnchor.transform.position.z - 0.5f;
+			transform.position = positionZ;
 		}
 		transform.rotation = fixedRotate;
 	}
@@ -148,29 +102,15 @@ public class HappyDisc : UnityEngine.MonoBehaviour
 		renderer.material.color = UnityEngine.Color.green;
 		if (isDefaultTex)
 		{
-			float alpha;
-			
-			alpha = 0.5f;
-			{
-				UnityEngine.Color color = renderer.material.color;
-				
-				color.a = alpha;
-				UnityEngine.Color newColor;
-				renderer.material.color = newColor = color;
-			}
+			UnityEngine.Color color = renderer.material.color;
+			color.a = 0.5f;
+			renderer.material.color = color;
 		}
 		else
 		{
-			float alpha;
-			
-			alpha = 0.7f;
-			{
-				UnityEngine.Color color = renderer.material.color;
-				
-				color.a = alpha;
-				UnityEngine.Color newColor;
-				renderer.material.color = newColor = color;
-			}
+			UnityEngine.Color color = renderer.material.color;
+			color.a = 0.7f;
+			renderer.material.color = color;
 		}
 	}
 	
@@ -180,29 +120,15 @@ public class HappyDisc : UnityEngine.MonoBehaviour
 		renderer.material.color = UnityEngine.Color.red;
 		if (isDefaultTex)
 		{
-			float alpha;
-			
-			alpha = 0.5f;
-			{
-				UnityEngine.Color color = renderer.material.color;
-				
-				color.a = alpha;
-				UnityEngine.Color newColor;
-				renderer.material.color = newColor = color;
-			}
+			UnityEngine.Color color = renderer.material.color;
+			color.a = 0.5f;
+			renderer.material.color = color;
 		}
 		else
 		{
-			float alpha;
-			
-			alpha = 0.7f;
-			{
-				UnityEngine.Color color = renderer.material.color;
-				
-				color.a = alpha;
-				UnityEngine.Color newColor;
-				renderer.material.color = newColor = color;
-			}
+			UnityEngine.Color color = renderer.material.color;
+			color.a = 0.7f;
+			renderer.material.color = color;
 		}
 	}
 	
@@ -220,38 +146,20 @@ public class HappyDisc : UnityEngine.MonoBehaviour
 		if (isDefaultTex)
 		{
 			renderer.material.mainTexture = tex2;
-			{
-				float alpha;
-				
-				alpha = 0.7f;
-				{
-					UnityEngine.Color color = renderer.material.color;
-					
-					color.a = alpha;
-					UnityEngine.Color newColor;
-					renderer.material.color = newColor = color;
-					UnityEngine.PlayerPrefs.SetInt("discType", 1);
-					isDefaultTex = false;
-				}
-			}
+			UnityEngine.Color color = renderer.material.color;
+			color.a = 0.7f;
+			renderer.material.color = color;
+			UnityEngine.PlayerPrefs.SetInt("discType", 1);
+			isDefaultTex = false;
 		}
 		else
 		{
 			renderer.material.mainTexture = tex1;
-			{
-				float alpha;
-				
-				alpha = 0.5f;
-				{
-					UnityEngine.Color color = renderer.material.color;
-					
-					color.a = alpha;
-					UnityEngine.Color newColor;
-					renderer.material.color = newColor = color;
-					UnityEngine.PlayerPrefs.SetInt("discType", 0);
-					isDefaultTex = true;
-				}
-			}
+			UnityEngine.Color color = renderer.material.color;
+			color.a = 0.5f;
+			renderer.material.color = color;
+			UnityEngine.PlayerPrefs.SetInt("discType", 0);
+			isDefaultTex = true;
 		}
 	}
 	

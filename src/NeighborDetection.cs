@@ -25,34 +25,15 @@ public class NeighborDetection : UnityEngine.MonoBehaviour
 	{
 		if (transform.root.tag == "Hippo")
 		{
-			float anchorX;
-			UnityEngine.Vector3 newPositionX;
-			float anchorY;
-			UnityEngine.Vector3 newPositionY;
-			float anchorZ;
-			UnityEngine.Vector3 newPositionZ;
-			
-			anchorX = discAnchor.transform.position.x;
-			{
-				UnityEngine.Vector3 positionX = transform.position;
-				
-				positionX.x = anchorX;
-				transform.position = newPositionX = positionX;
-				anchorY = discAnchor.transform.position.y;
-				{
-					UnityEngine.Vector3 positionY = transform.position;
-					
-					positionY.y = anchorY;
-					transform.position = newPositionY = positionY;
-					anchorZ = discAnchor.transform.position.z;
-					{
-						UnityEngine.Vector3 positionZ = transform.position;
-						
-						positionZ.z = anchorZ;
-						transform.position = newPositionZ = positionZ;
-					}
-				}
-			}
+			UnityEngine.Vector3 positionX = transform.position;
+			positionX.x = discAnchor.transform.position.x;
+			transform.position = positionX;
+			UnityEngine.Vector3 positionY = transform.position;
+			positionY.y = discAnchor.transform.position.y;
+			transform.position = positionY;
+			UnityEngine.Vector3 positionZ = transform.position;
+			positionZ.z = discAnchor.transform.position.z;
+			transform.position = positionZ;
 		}
 	}
 	

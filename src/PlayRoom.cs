@@ -181,57 +181,50 @@ public class PlayRoom : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void SpawnBear()
 	{
-		UnityEngine.Rigidbody clone = null;
 		UnityEngine.Vector3 randomPos = new UnityEngine.Vector3(UnityEngine.Random.Range(-6f, 5.5f), 5, UnityEngine.Random.Range(-7.5f, 5.5f));
-		clone = (UnityEngine.Rigidbody) (UnityEngine.Rigidbody) UnityEngine.Object.Instantiate(bear, randomPos, UnityEngine.Random.rotation);
+		UnityEngine.Object.Instantiate(bear, randomPos, UnityEngine.Random.rotation);
 		currentNumberOfAnimals++;
 	}
 	
 	public virtual void SpawnUnicorn()
 	{
-		UnityEngine.Rigidbody clone = null;
 		UnityEngine.Vector3 randomPos = new UnityEngine.Vector3(UnityEngine.Random.Range(-6f, 5.5f), 5, UnityEngine.Random.Range(-7.5f, 5.5f));
-		clone = (UnityEngine.Rigidbody) (UnityEngine.Rigidbody) UnityEngine.Object.Instantiate(unicorn, randomPos, UnityEngine.Random.rotation);
+		UnityEngine.Object.Instantiate(unicorn, randomPos, UnityEngine.Random.rotation);
 		currentNumberOfAnimals++;
 	}
 	
 	public virtual void SpawnCat()
 	{
-		UnityEngine.Rigidbody clone = null;
 		UnityEngine.Vector3 randomPos = new UnityEngine.Vector3(UnityEngine.Random.Range(-6f, 5.5f), 5, UnityEngine.Random.Range(-7.5f, 5.5f));
-		clone = (UnityEngine.Rigidbody) (UnityEngine.Rigidbody) UnityEngine.Object.Instantiate(cat, randomPos, UnityEngine.Random.rotation);
+		UnityEngine.Object.Instantiate(cat, randomPos, UnityEngine.Random.rotation);
 		currentNumberOfAnimals++;
 	}
 	
 	public virtual void SpawnHippo()
 	{
-		UnityEngine.Rigidbody clone = null;
 		UnityEngine.Vector3 randomPos = new UnityEngine.Vector3(UnityEngine.Random.Range(-6f, 5.5f), 5, UnityEngine.Random.Range(-7.5f, 5.5f));
-		clone = (UnityEngine.Rigidbody) (UnityEngine.Rigidbody) UnityEngine.Object.Instantiate(hippo, randomPos, UnityEngine.Random.rotation);
+		UnityEngine.Object.Instantiate(hippo, randomPos, UnityEngine.Random.rotation);
 		currentNumberOfAnimals++;
 	}
 	
 	public virtual void SpawnPony()
 	{
-		UnityEngine.Rigidbody clone = null;
 		UnityEngine.Vector3 randomPos = new UnityEngine.Vector3(UnityEngine.Random.Range(-6f, 5.5f), 5, UnityEngine.Random.Range(-7.5f, 5.5f));
-		clone = (UnityEngine.Rigidbody) (UnityEngine.Rigidbody) UnityEngine.Object.Instantiate(pony, randomPos, UnityEngine.Random.rotation);
+		UnityEngine.Object.Instantiate(pony, randomPos, UnityEngine.Random.rotation);
 		currentNumberOfAnimals++;
 	}
 	
 	public virtual void SpawnSkunk()
 	{
-		UnityEngine.Rigidbody clone = null;
 		UnityEngine.Vector3 randomPos = new UnityEngine.Vector3(UnityEngine.Random.Range(-6f, 5.5f), 5, UnityEngine.Random.Range(-7.5f, 5.5f));
-		clone = (UnityEngine.Rigidbody) (UnityEngine.Rigidbody) UnityEngine.Object.Instantiate(skunk, randomPos, UnityEngine.Random.rotation);
+		UnityEngine.Object.Instantiate(skunk, randomPos, UnityEngine.Random.rotation);
 		currentNumberOfAnimals++;
 	}
 	
 	public virtual void SpawnTank()
 	{
-		UnityEngine.Rigidbody clone = null;
 		UnityEngine.Vector3 randomPos = new UnityEngine.Vector3(UnityEngine.Random.Range(-6f, 5.5f), 5, UnityEngine.Random.Range(-7.5f, 5.5f));
-		clone = (UnityEngine.Rigidbody) (UnityEngine.Rigidbody) UnityEngine.Object.Instantiate(tank, randomPos, UnityEngine.Random.rotation);
+		UnityEngine.Object.Instantiate(tank, randomPos, UnityEngine.Random.rotation);
 		currentNumberOfAnimals++;
 	}
 	

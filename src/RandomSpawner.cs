@@ -57,60 +57,46 @@ public class RandomSpawner : MonoBehaviour {
     }
 
     void SpawnBear () {
-        Rigidbody clone = null;
-
         // X spans -6 to 5.5, Z spans -7.5 to 5.5, and Y spans 10 to 55.5, so the animal drops into
         // the scene from above.
         Vector3 spawnPosition = new Vector3(Random.Range(-6.0f, 5.50f), Random.Range(10, 55.50f), Random.Range(-7.50f, 5.50f));
-        clone = (Rigidbody)Instantiate(bear, spawnPosition, Random.rotation);
+        Instantiate(bear, spawnPosition, Random.rotation);
         currentNumberOfAnimals = currentNumberOfAnimals + 1;
     }
 
     void SpawnUnicorn () {
-        Rigidbody clone = null;
-
         Vector3 spawnPosition = new Vector3(Random.Range(-6.0f, 5.50f), Random.Range(10, 55.50f), Random.Range(-7.50f, 5.50f));
-        clone = (Rigidbody)Instantiate(unicorn, spawnPosition, Random.rotation);
+        Instantiate(unicorn, spawnPosition, Random.rotation);
         currentNumberOfAnimals = currentNumberOfAnimals + 1;
     }
 
     void SpawnCat () {
-        Rigidbody clone = null;
-
         Vector3 spawnPosition = new Vector3(Random.Range(-6.0f, 5.50f), Random.Range(10, 55.50f), Random.Range(-7.50f, 5.50f));
-        clone = (Rigidbody)Instantiate(cat, spawnPosition, Random.rotation);
+        Instantiate(cat, spawnPosition, Random.rotation);
         currentNumberOfAnimals = currentNumberOfAnimals + 1;
     }
 
     void SpawnHippo () {
-        Rigidbody clone = null;
-
         Vector3 spawnPosition = new Vector3(Random.Range(-6.0f, 5.50f), Random.Range(10, 55.50f), Random.Range(-7.50f, 5.50f));
-        clone = (Rigidbody)Instantiate(hippo, spawnPosition, Random.rotation);
+        Instantiate(hippo, spawnPosition, Random.rotation);
         currentNumberOfAnimals = currentNumberOfAnimals + 1;
     }
 
     void SpawnPony () {
-        Rigidbody clone = null;
-
         Vector3 spawnPosition = new Vector3(Random.Range(-6.0f, 5.50f), Random.Range(10, 55.50f), Random.Range(-7.50f, 5.50f));
-        clone = (Rigidbody)Instantiate(pony, spawnPosition, Random.rotation);
+        Instantiate(pony, spawnPosition, Random.rotation);
         currentNumberOfAnimals = currentNumberOfAnimals + 1;
     }
 
     void SpawnSkunk () {
-        Rigidbody clone = null;
-
         Vector3 spawnPosition = new Vector3(Random.Range(-6.0f, 5.50f), Random.Range(10, 55.50f), Random.Range(-7.50f, 5.50f));
-        clone = (Rigidbody)Instantiate(skunk, spawnPosition, Random.rotation);
+        Instantiate(skunk, spawnPosition, Random.rotation);
         currentNumberOfAnimals = currentNumberOfAnimals + 1;
     }
 
     void SpawnTank () {
-        Rigidbody clone = null;
-
         Vector3 spawnPosition = new Vector3(Random.Range(-6.0f, 5.50f), Random.Range(10, 55.50f), Random.Range(-7.50f, 5.50f));
-        clone = (Rigidbody)Instantiate(tank, spawnPosition, Random.rotation);
+        Instantiate(tank, spawnPosition, Random.rotation);
         currentNumberOfAnimals = currentNumberOfAnimals + 1;
     }
 

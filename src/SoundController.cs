@@ -864,48 +864,47 @@ public class SoundController : MonoBehaviour
 	public virtual void SayTutorial(int level)
 	{
 		StopSound();
-		int level_1 = level;
-		if (level_1 == 1)
+		if (level == 1)
 		{
 			audio.PlayOneShot(level1Tutorial);
 			StartCoroutine(SoundPlaying(level1Tutorial.length));
 		}
-		else if (level_1 == 2)
+		else if (level == 2)
 		{
 			audio.PlayOneShot(level2Tutorial);
 			StartCoroutine(SoundPlaying(level2Tutorial.length));
 		}
-		else if (level_1 == 3)
+		else if (level == 3)
 		{
 			audio.PlayOneShot(level3Tutorial);
 			StartCoroutine(SoundPlaying(level3Tutorial.length));
 		}
-		else if (level_1 == 4)
+		else if (level == 4)
 		{
 			audio.PlayOneShot(level4Tutorial);
 			StartCoroutine(SoundPlaying(level4Tutorial.length));
 		}
-		else if (level_1 == 5)
+		else if (level == 5)
 		{
 			audio.PlayOneShot(level5Tutorial);
 			StartCoroutine(SoundPlaying(level5Tutorial.length));
 		}
-		else if (level_1 == 6)
+		else if (level == 6)
 		{
 			audio.PlayOneShot(level6Tutorial);
 			StartCoroutine(SoundPlaying(level6Tutorial.length));
 		}
-		else if (level_1 == 7)
+		else if (level == 7)
 		{
 			audio.PlayOneShot(level7Tutorial);
 			StartCoroutine(SoundPlaying(level7Tutorial.length));
 		}
-		else if (level_1 == 8)
+		else if (level == 8)
 		{
 			audio.PlayOneShot(level8Tutorial);
 			StartCoroutine(SoundPlaying(level8Tutorial.length));
 		}
-		else if (level_1 == 9)
+		else if (level == 9)
 		{
 			audio.PlayOneShot(level9Tutorial);
 			StartCoroutine(SoundPlaying(level9Tutorial.length));
