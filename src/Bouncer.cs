@@ -42,7 +42,7 @@ public class Bouncer : UnityEngine.MonoBehaviour
 				other.transform.parent.rigidbody.AddForce(0.0F, 1500.0F, 0.0F);
 				other.transform.parent.rigidbody.AddForce((dir * 300.0F));
 			}
-			if ((bool)((SelectionManager)this.boss.GetComponent(typeof(SelectionManager))))
+			if (this.boss.GetComponent(typeof(SelectionManager)))
 			{
 				if (!((SelectionManager)this.boss.GetComponent(typeof(SelectionManager))).IsLevelWon())
 				{
@@ -59,7 +59,7 @@ public class Bouncer : UnityEngine.MonoBehaviour
 	public virtual System.Collections.IEnumerator AnimalInAir()
 	{
 		this.animalsInAir = (this.animalsInAir + 1);
-		if ((bool)((SelectionManager)this.boss.GetComponent(typeof(SelectionManager))))
+		if (this.boss.GetComponent(typeof(SelectionManager)))
 		{
 			if (this.animalsInAir > 9 && !((SelectionManager)this.boss.GetComponent(typeof(SelectionManager))).IsLevelWon())
 			{

@@ -34,7 +34,7 @@ public class CatJump : UnityEngine.MonoBehaviour
 			this.direct = this.direct.normalized;
 			this.transform.parent.rigidbody.AddForce(0.0F, 4500.0F, 0.0F);
 			this.transform.parent.rigidbody.AddForce((this.direct * 1500.0F));
-			if ((bool)((SelectionManager)this.boss.GetComponent(typeof(SelectionManager))))
+			if (this.boss.GetComponent(typeof(SelectionManager)))
 			{
 				if (!((SelectionManager)this.boss.GetComponent(typeof(SelectionManager))).IsLevelWon())
 				{
@@ -45,13 +45,13 @@ public class CatJump : UnityEngine.MonoBehaviour
 		else
 		{
 			// Animals without a BasicAnimal on the collider's parent never make the cat jump.
-			if ((bool)((BasicAnimal)other.transform.parent.GetComponent(typeof(BasicAnimal))) && ((BasicAnimal)other.transform.parent.GetComponent(typeof(BasicAnimal))).getIsSelected())
+			if (other.transform.parent.GetComponent(typeof(BasicAnimal)) && ((BasicAnimal)other.transform.parent.GetComponent(typeof(BasicAnimal))).getIsSelected())
 			{
 				this.direct = (this.transform.position - other.transform.position);
 				this.direct = this.direct.normalized;
 				this.transform.parent.rigidbody.AddForce(0.0F, 4500.0F, 0.0F);
 				this.transform.parent.rigidbody.AddForce((this.direct * 1500.0F));
-				if ((bool)((SelectionManager)this.boss.GetComponent(typeof(SelectionManager))))
+				if (this.boss.GetComponent(typeof(SelectionManager)))
 				{
 					if (!((SelectionManager)this.boss.GetComponent(typeof(SelectionManager))).IsLevelWon())
 					{
